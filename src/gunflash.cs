@@ -1,0 +1,60 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Shows three flash renderers one after another, then starts the smoke. This happens once for each
+/// shot.
+/// </summary>
+public class gunflash : MonoBehaviour {
+
+	public GameObject flash1;
+	public GameObject flash2;
+	public GameObject animeSmoke;
+	Animator anime;
+	
+
+	void Start () {
+	
+		anime = animeSmoke.GetComponent<Animator> ();
+		GetComponent<Renderer> ().enabled = false;
+		flash1.GetComponent<Renderer> ().enabled = false;
+		flash2.GetComponent<Renderer> ().enabled = false;
+	}
+	
+
+	void Update () 
+	{
+
+		if ( guncontrol.fireend )
+		{
+			firesprite();
+			// Clearing this shared static flag means a script that reads it later in the same
+			// frame, such as gunshake, misses the shot.
+			guncontrol.fireend = false;
+		}
+	}
+
+
+
+	public void firesprite ()
+	{
+		StartCoroutine ("firespritewait");
+	}
+
+	
+	IEnumerator firespritewait ()
+	{
+		flash2.GetComponent<Renderer> ().enabled = true;
+		yield return new WaitForSeconds (0.02f);
+		flash2.GetComponent<Renderer> ().enabled = false;
+		yield return new WaitForSeconds (0.03f);
+		GetComponent<Renderer> ().enabled = true;
+		yield return new WaitForSeconds (0.03f);
+		GetComponent<Renderer> ().enabled = false;
+		flash1.GetComponent<Renderer> ().enabled = true;
+		yield return new WaitForSeconds (0.04f);
+		flash1.GetComponent<Renderer> ().enabled = false;
+		anime.Play ("smokestart");
+	}
+	
+}
