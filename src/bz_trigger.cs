@@ -209,7 +209,7 @@ public class bz_trigger : MonoBehaviour
 			Transform MPDt = GameObject.Find("MasterParent_drag").transform;
 			Vector3 MPDp = MPDt.transform.position;
 
-			if(Camera.main.aspect < 1.50)
+			if(Camera.main.aspect < 1.55)
 			{
 				//Spawns
 				Vector3 v1 = new Vector3(-0.02f+MPDp.x, -1.67f+MPDp.y, 0);

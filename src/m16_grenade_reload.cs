@@ -95,7 +95,7 @@ public class m16_grenade_reload : MonoBehaviour
 				
 				m16_grenade_trigger_script.rel_ok = false;
 				m16_an_an.Play("m16_grenade_reload_fwd");
-				m16_an_an1.PlayOneShot(Gun_Reload_Back);
+				m16_an_an1.PlayOneShot(Gun_Reload_Fwd);
 				// Cleared again so the back step is available for the next grenade.
 				m16_Grenade_reloaded = false;
 				
