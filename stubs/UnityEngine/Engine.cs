@@ -41,14 +41,20 @@ namespace UnityEngine
 		/// <summary>The loaded scene's object of that name, inactive too; prefabs are not in the scene.</summary>
 		public static GameObject Named (string name) => objects.Find (o => o.name == name);
 
-		/// <summary>Takes an object and its children out of the scene: it is found and run no more.</summary>
+		/// <summary>Makes an object a prefab: it and its children leave the scene, to be copied by Instantiate.</summary>
 		public static GameObject Prefab (GameObject o)
+		{
+			Remove (o);
+			return o;
+		}
+
+		/// <summary>Takes an object and its children out of the scene: they are found and run no more.</summary>
+		static void Remove (GameObject o)
 		{
 			objects.Remove (o);
 			routines.RemoveAll (r => r.owner == o);
 			foreach (Transform child in o.transform.children)
-				Prefab (child.gameObject);
-			return o;
+				Remove (child.gameObject);
 		}
 
 		public static void Press () { down = held = true; Frame (); }
@@ -92,7 +98,7 @@ namespace UnityEngine
 			foreach (GameObject o in destroying)
 			{
 				o.transform.parent = null;
-				Prefab (o);
+				Remove (o);
 			}
 			destroying.Clear ();
 			down = up = escape = false;
