@@ -135,12 +135,15 @@ namespace UnityEngine
 			return c != null && c.enabled ? pointer : null;
 		}
 
-		static void Send (GameObject o, string method)
+		/// <summary>Calls the named method on each behaviour of the object; false when none has it.</summary>
+		internal static bool Send (GameObject o, string method)
 		{
+			bool received = false;
 			if (o != null)
 				foreach (Component c in o.components.ToArray ())
-					if (c is MonoBehaviour b)
-						Call (b, method);
+					if (c is MonoBehaviour b && Call (b, method))
+						received = true;
+			return received;
 		}
 
 		/// <summary>Calls the named method, whatever its access; false when the behaviour has none.</summary>

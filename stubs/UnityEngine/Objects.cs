@@ -79,11 +79,7 @@ namespace UnityEngine
 
 		public void SendMessage (string methodName)
 		{
-			bool received = false;
-			foreach (Component c in components.ToArray ())
-				if (c is MonoBehaviour b && Engine.Call (b, methodName))
-					received = true;
-			if (!received)
+			if (!Engine.Send (this, methodName))
 				Debug.LogError ("SendMessage " + methodName + " has no receiver!");
 		}
 
