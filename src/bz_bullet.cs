@@ -46,6 +46,7 @@ public class bz_bullet : MonoBehaviour
 		
 		GameObject bz_go_smeta = GameObject.Find("bz_011_bulletB(Clone)");
 		BoxCollider bz_coll = bz_go_smeta.GetComponent<BoxCollider>();
+		bz_coll.enabled = false;
 		
 	}
 	

@@ -71,7 +71,7 @@ public class m16_grenade_script : MonoBehaviour
 			
 			// didn't reload
 			
-			else if(m16_grenade_loaded == true)
+			else if(m16_grenade_reload.m16_Grenade_reloaded == true)
 			{
 				
 				bzs.PlayOneShot(Locked);

@@ -120,7 +120,7 @@ public class m16_grenade_trigger_script : MonoBehaviour
 					Animation mp_recoil = mp.GetComponent<Animation>();
 					
 					mp_recoil.Play("m16_granade_recoil_back");
-					mp_recoil.Play("m16_granade_recoil_fwd");
+					mp_recoil.PlayQueued("m16_granade_recoil_fwd");
 					
 					
 					// prikaz granata
@@ -129,6 +129,7 @@ public class m16_grenade_trigger_script : MonoBehaviour
 					m16_1_an.enabled = false;
 					
 					StartCoroutine (Wait());
+					return;
 					
 				}
 			}

@@ -204,6 +204,7 @@ public class JobTests
 			string fired = Do (Grenade);
 			Assert.Contains ("sound Gun_Reload_Back", fired);
 			Assert.Contains ("sound Grenade_Launch", fired);
+			Assert.DoesNotContain ("m16_016_grenade_trigger: sound Locked", fired);
 			Assert.Contains ("sound Gun_Reload_Fwd", fired);
 			Assert.Equal (shot == 4, fired.Contains ("currentActivity call ZoviReklamu"));
 			string after = Do ("wait 2.1");

@@ -32,6 +32,8 @@ namespace UnityEngine
 			Engine.StartCoroutine (gameObject, End (this[animation]));
 		}
 
+		public void PlayQueued (string animation) => Engine.Log (gameObject, "animation " + animation + " queued");
+
 		public void CrossFade (string animation) => Engine.Log (gameObject, "crossfade " + animation);
 
 		IEnumerator End (AnimationState clip)
