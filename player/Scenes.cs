@@ -50,8 +50,7 @@ public static class Scenes
 	static void Gun ()
 	{
 		Obj ("Main Camera", null, typeof (Camera));
-		// gunshake comes before gunflash, which clears the shot's flag that both read.
-		gunflash flash = Obj<gunflash> ("gun", null, typeof (SpriteRenderer), typeof (Animator), typeof (BoxCollider), typeof (guncontrol), typeof (gunshake));
+		gunflash flash = Obj ("gun", null, typeof (SpriteRenderer), typeof (Animator), typeof (BoxCollider), typeof (guncontrol), typeof (gunflash), typeof (gunshake)).GetComponent<gunflash> ();
 		flash.flash1 = Obj ("flash1", null, typeof (SpriteRenderer));
 		flash.flash2 = Obj ("flash2", null, typeof (SpriteRenderer));
 		flash.animeSmoke = Obj ("animeSmoke", null, typeof (Animator));

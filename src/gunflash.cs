@@ -28,10 +28,13 @@ public class gunflash : MonoBehaviour {
 		if ( guncontrol.fireend )
 		{
 			firesprite();
-			// Clearing this shared static flag means a script that reads it later in the same
-			// frame, such as gunshake, misses the shot.
-			guncontrol.fireend = false;
 		}
+	}
+
+	// The shot's flag is cleared only after every Update of the frame, gunshake's too, has read it.
+	void LateUpdate ()
+	{
+		guncontrol.fireend = false;
 	}
 
 

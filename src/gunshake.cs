@@ -16,8 +16,7 @@ public class gunshake : MonoBehaviour
 
 	void Update () 
 	{
-		// This is true only until gunflash clears it, so the order of the Update calls decides
-		// whether the shake plays.
+		// This is true for the frame of the shot: gunflash clears it in LateUpdate.
 		if ( guncontrol.fireend )
 		{
 			animeshake.Play ("gunshake");

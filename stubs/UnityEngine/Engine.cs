@@ -95,6 +95,8 @@ namespace UnityEngine
 			foreach (Routine r in routines.ToArray ())
 				if (routines.Contains (r) && Time.time + 0.001f >= r.wake)
 					Step (r);
+			foreach (MonoBehaviour b in Behaviours ())
+				Call (b, "LateUpdate");
 			foreach (GameObject o in destroying)
 			{
 				o.transform.parent = null;
