@@ -45,8 +45,7 @@ public class bz_trigger : MonoBehaviour
 		GameObject bz = GameObject.Find("bz_011_trigger");
 		Animation bz_an = bz.GetComponent<Animation>();
 
-		GameObject bzr = GameObject.Find("bz_011_trigger");
-		AudioSource bzrs = bzr.GetComponent<AudioSource>();
+		AudioSource bzrs = bz.GetComponent<AudioSource>();
 
 	
 			if(bz_bullet.bz_loaded == true)
@@ -55,13 +54,13 @@ public class bz_trigger : MonoBehaviour
 				// rocket per press.
 				if (bz_clicked == false)
 				{			
-				transform.parent.transform.Find("eff_pucaj").GetComponent<ParticleSystem>().Play();
+				transform.parent.Find("eff_pucaj").GetComponent<ParticleSystem>().Play();
 				// The same checkKontrole_b[3] flag sets the sign of the respawned rocket's x scale
 				// in Search.
 				if (main_init.checkKontrole_b[3] == true)
-				transform.parent.transform.Find("eff_pucaj_back2").GetComponent<ParticleSystem>().Play();
+				transform.parent.Find("eff_pucaj_back2").GetComponent<ParticleSystem>().Play();
 				else
-				transform.parent.transform.Find("eff_pucaj_back").GetComponent<ParticleSystem>().Play();
+				transform.parent.Find("eff_pucaj_back").GetComponent<ParticleSystem>().Play();
 				// Any exception from a_PucajnEfekti is swallowed, so the rest of the shot still
 				// runs.
 				try{_initScript_globalVar.a_PucajnEfekti();}catch(System.Exception){}
@@ -73,13 +72,9 @@ public class bz_trigger : MonoBehaviour
 					P++;
 					GameObject go = GameObject.Find("bz_011_bulletB(Clone)");
 
-					Transform go_t1 = go.transform.GetChild(0);
-					Transform go_t2 = go_t1.transform;
-					GameObject go_g = (GameObject)go_t2.gameObject;
-					go_g.SetActive(true);
+					go.transform.GetChild(0).gameObject.SetActive(true);
 
-						GameObject bz_go = GameObject.Find("bz_011_bulletB(Clone)");
-						Animation bz_an2 = bz_go.GetComponent<Animation>();
+						Animation bz_an2 = go.GetComponent<Animation>();
 						bz_an2.Play("bz_bullet_launch");
 						StartCoroutine (WaitAnim());
 
@@ -94,8 +89,7 @@ public class bz_trigger : MonoBehaviour
 				{
 					// A press while bz_clicked is still true clears the loaded flag without
 					// firing.
-					bool fire = false;
-					bz_bullet.bz_loaded = fire;
+					bz_bullet.bz_loaded = false;
 				}
 			}
 			opalio_cekaj = false; 
@@ -122,16 +116,16 @@ public class bz_trigger : MonoBehaviour
 	
 	
 	int P;
-	GameObject hg_go;
-	Animation bta;
+	GameObject mp;
+	Animation mp_recoil;
 	
 	private void Start()
 	{
 		P = 0;
 
 
-		hg_go = GameObject.Find("MasterParent");
-		bta = hg_go.GetComponent<Animation>();
+		mp = GameObject.Find("MasterParent");
+		mp_recoil = mp.GetComponent<Animation>();
 
 
 		// Wide screens (aspect 1.55 or more) place the rocket 3 units below MasterParent_drag,
@@ -139,7 +133,7 @@ public class bz_trigger : MonoBehaviour
 		if(Camera.main.aspect >= 1.55)
 			{
 				Transform MPDt = GameObject.Find("MasterParent_drag").transform;
-				Vector3 MPDp = MPDt.transform.position;
+				Vector3 MPDp = MPDt.position;
 
 				//Spawns
 				Vector3 v1 = new Vector3(-0.02f+MPDp.x, -3f+MPDp.y, 0);
@@ -154,7 +148,7 @@ public class bz_trigger : MonoBehaviour
 			else
 			{
 				Transform MPDt = GameObject.Find("MasterParent_drag").transform;
-				Vector3 MPDp = MPDt.transform.position;
+				Vector3 MPDp = MPDt.position;
 
 				//Spawns
 				Vector3 v1 = new Vector3(-0.02f+MPDp.x, -1.67f+MPDp.y, 0);
@@ -181,14 +175,14 @@ public class bz_trigger : MonoBehaviour
 		
 		// Recoil plays forward at 5x speed, then after 0.155 s plays backwards from the end at
 		// 1.5x to settle the launcher.
-		bta["bazooka_recoil"].normalizedTime = 0f;
-		bta["bazooka_recoil"].speed = 5f;
-		bta.CrossFade("bazooka_recoil");
+		mp_recoil["bazooka_recoil"].normalizedTime = 0f;
+		mp_recoil["bazooka_recoil"].speed = 5f;
+		mp_recoil.CrossFade("bazooka_recoil");
 		
 		yield return new WaitForSeconds(0.155f);
-		bta["bazooka_recoil"].normalizedTime = 1f;
-		bta["bazooka_recoil"].speed = -1.5f;
-		bta.CrossFade("bazooka_recoil");
+		mp_recoil["bazooka_recoil"].normalizedTime = 1f;
+		mp_recoil["bazooka_recoil"].speed = -1.5f;
+		mp_recoil.CrossFade("bazooka_recoil");
 	}
 	
 
@@ -199,15 +193,15 @@ public class bz_trigger : MonoBehaviour
 		// created per shot.
 		yield return new WaitForSeconds(3f);
 		
-		GameObject player_go = GameObject.Find("bz_011_bulletB(Clone)");
+		GameObject bz_go = GameObject.Find("bz_011_bulletB(Clone)");
 		
 		// GENERATING
-		if( player_go == null)
+		if( bz_go == null)
 		{
 
 
 			Transform MPDt = GameObject.Find("MasterParent_drag").transform;
-			Vector3 MPDp = MPDt.transform.position;
+			Vector3 MPDp = MPDt.position;
 
 			if(Camera.main.aspect < 1.55)
 			{
@@ -295,10 +289,7 @@ public class bz_trigger : MonoBehaviour
 		GameObject bz_go2 = GameObject.Find("bz_011_trigger");
 		// The first child of the sibling Camera is activated at once; the camera itself is enabled
 		// with the explosion at 0.9 s and disabled 3 s later.
-		Transform t1 = bz_go2.transform.parent.Find("Camera").GetChild(0);
-		Transform t2 = t1.transform;
-		GameObject g = (GameObject)t2.gameObject;
-		g.SetActive(true);
+		bz_go2.transform.parent.Find("Camera").GetChild(0).gameObject.SetActive(true);
 		AudioSource sr2 = bz_go2.GetComponent<AudioSource>();
 		
 		yield return new WaitForSeconds(0.9f);
@@ -315,8 +306,8 @@ public class bz_trigger : MonoBehaviour
 		{
 			yield return new WaitForSeconds(0.9f);
 
-			Transform _initt = GameObject.Find("_init").transform;
-			_initt.SendMessage("ZoviReklamu");
+			Transform init = GameObject.Find("_init").transform;
+			init.SendMessage("ZoviReklamu");
 			
 			P = 0;
 		}
