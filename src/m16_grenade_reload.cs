@@ -35,8 +35,7 @@ public class m16_grenade_reload : MonoBehaviour
 		
 		// audio anims
 		
-		GameObject m16_an_go1 = GameObject.Find("m16_016_grenade_reload_part");
-		AudioSource m16_an_an1 = m16_an_go1.GetComponent<AudioSource>();
+		AudioSource m16_an_s = m16_an_go.GetComponent<AudioSource>();
 		
 		
 		// clicked?
@@ -46,7 +45,7 @@ public class m16_grenade_reload : MonoBehaviour
 			{
 				
 				m16_an_an.Play("m16_grenade_reload_back");
-				m16_an_an1.PlayOneShot(Gun_Reload_Back);
+				m16_an_s.PlayOneShot(Gun_Reload_Back);
 				
 				StartCoroutine ("Shake"); 
 				
@@ -56,7 +55,7 @@ public class m16_grenade_reload : MonoBehaviour
 			}
 			else if (m16_grenade_script.m16_grenade_loaded == false)
 			{
-				m16_an_an1.PlayOneShot(Locked);
+				m16_an_s.PlayOneShot(Locked);
 			}
 		}
 	}
@@ -82,8 +81,7 @@ public class m16_grenade_reload : MonoBehaviour
 		Animation m16_an_an = m16_an_go.GetComponent<Animation>();
 		
 		// audio anims
-		GameObject m16_an_go1 = GameObject.Find("m16_016_grenade_reload_part");
-		AudioSource m16_an_an1 = m16_an_go1.GetComponent<AudioSource>();
+		AudioSource m16_an_s = m16_an_go.GetComponent<AudioSource>();
 		
 		// clicked?
 		if(m16_Grenade_reloaded == true)
@@ -95,7 +93,7 @@ public class m16_grenade_reload : MonoBehaviour
 				
 				m16_grenade_trigger_script.rel_ok = false;
 				m16_an_an.Play("m16_grenade_reload_fwd");
-				m16_an_an1.PlayOneShot(Gun_Reload_Fwd);
+				m16_an_s.PlayOneShot(Gun_Reload_Fwd);
 				// Cleared again so the back step is available for the next grenade.
 				m16_Grenade_reloaded = false;
 				
@@ -106,8 +104,8 @@ public class m16_grenade_reload : MonoBehaviour
 				// resets it.
 				if(m16_grenade_trigger_script.P >= 4)
 				{
-					Transform _ini1 = GameObject.Find("_init").transform;
-					_ini1.SendMessage("ZoviReklamu");
+					Transform init = GameObject.Find("_init").transform;
+					init.SendMessage("ZoviReklamu");
 
 					m16_grenade_trigger_script.P = 0;
 				}
@@ -121,7 +119,7 @@ public class m16_grenade_reload : MonoBehaviour
 			}
 			else
 			{
-				m16_an_an1.PlayOneShot(Locked);
+				m16_an_s.PlayOneShot(Locked);
 			}
 		}
 	}
@@ -132,10 +130,10 @@ public class m16_grenade_reload : MonoBehaviour
 		// A new grenade is spawned only if no m16_016_grenade(Clone) exists after 1.9 s.
 		yield return new WaitForSeconds(1.9f);
 		
-		GameObject player_go = GameObject.Find("m16_016_grenade(Clone)");
+		GameObject gr_go = GameObject.Find("m16_016_grenade(Clone)");
 		
 		// GENERATING
-		if( player_go == null)
+		if( gr_go == null)
 		{
 			
 			if(Camera.main.aspect >= 1.55)
@@ -144,7 +142,7 @@ public class m16_grenade_reload : MonoBehaviour
 
 			
 				Transform MPDt = GameObject.Find("MasterParent_drag").transform;
-				Vector3 MPDp = MPDt.transform.position;
+				Vector3 MPDp = MPDt.position;
 
 				Vector3 v1 = new Vector3(3f+MPDp.x, -2.85f+MPDp.y, 0);
 				GameObject go = Instantiate(m16_016_grenade, v1, Quaternion.identity) as GameObject;
@@ -197,7 +195,7 @@ public class m16_grenade_reload : MonoBehaviour
 			else
 			{
 				Transform MPDt = GameObject.Find("MasterParent_drag").transform;
-				Vector3 MPDp = MPDt.transform.position;
+				Vector3 MPDp = MPDt.position;
 
 
 				Vector3 v1 = new Vector3(1.67f+MPDp.x, -1.58f+MPDp.y, 0);
@@ -257,15 +255,11 @@ public class m16_grenade_reload : MonoBehaviour
 		// animation pool
 		GameObject gr_go = GameObject.Find("m16_016_grenade(Clone)");
 		Animation gr_an = gr_go.GetComponent<Animation>();
-		// pool sound
-		GameObject gr_go2 = GameObject.Find("m16_016_grenade(Clone)");
-		AudioSource gr_an2 = gr_go2.GetComponent<AudioSource>();
 		
 		gr_an.Play("m16_grenade_shell_out");
 		
 		// disableCollider
-		GameObject gr_go1 = GameObject.Find("m16_016_grenade(Clone)");
-		BoxCollider gr_coll = gr_go1.GetComponent<BoxCollider>();
+		BoxCollider gr_coll = gr_go.GetComponent<BoxCollider>();
 		// The spent grenade's collider is disabled so tapping it cannot load it again.
 		gr_coll.enabled = false;
 		
@@ -278,8 +272,8 @@ public class m16_grenade_reload : MonoBehaviour
 		yield return new WaitForSeconds(2f);
 		
 		GameObject gr_go2 = GameObject.Find("m16_016_grenade_reload_part");
-		AudioSource gr_an2 = gr_go2.GetComponent<AudioSource>();
-		gr_an2.PlayOneShot(Grenade_Fall);
+		AudioSource gr_s = gr_go2.GetComponent<AudioSource>();
+		gr_s.PlayOneShot(Grenade_Fall);
 		
 	}	
 }

@@ -9,7 +9,7 @@ public class m16_grenade_script : MonoBehaviour
 	/// Set when a grenade is tapped in; the grenade trigger clears it when it fires.
 	/// </summary>
 	public  static bool m16_grenade_loaded = false;
-	private AudioSource bzs;
+	private AudioSource grs;
 	public AudioClip Grenade_In;
 	public AudioClip Locked;
 
@@ -20,8 +20,8 @@ public class m16_grenade_script : MonoBehaviour
 		
 		m16_grenade_loaded = false;
 		
-		GameObject bzg = GameObject.Find("m16_016_grenade(Clone)");
-		bzs = bzg.GetComponent<AudioSource>();
+		GameObject gr_go = GameObject.Find("m16_016_grenade(Clone)");
+		grs = gr_go.GetComponent<AudioSource>();
 
 
 		
@@ -46,27 +46,20 @@ public class m16_grenade_script : MonoBehaviour
 				m16_grenade_loaded = true;
 
 			
-				GameObject bz = GameObject.Find("m16_016_grenade(Clone)");
-				Animation bz_an = bz.GetComponent<Animation>();
-				bz_an.Play("m16_grenade_in");
+				GameObject gr_go = GameObject.Find("m16_016_grenade(Clone)");
+				Animation gr_an = gr_go.GetComponent<Animation>();
+				gr_an.Play("m16_grenade_in");
 				
 				StartCoroutine (SoundGr());
 				
 				
 				//disable colider
 				
-				GameObject go_kol = GameObject.Find("m16_016_grenade(Clone)");
-				BoxCollider go_kol2 = go_kol.GetComponent<BoxCollider>();
+				BoxCollider gr_coll = gr_go.GetComponent<BoxCollider>();
 				// The collider is disabled at once so the inserted grenade cannot be tapped again.
-				go_kol2.enabled = false;
+				gr_coll.enabled = false;
 				
 				StartCoroutine (Loading());
-				
-				// disable colider
-				
-				GameObject go_smeta = GameObject.Find("m16_016_grenade(Clone)");
-				BoxCollider go_smeta2 = go_smeta.GetComponent<BoxCollider>();
-				go_smeta2.enabled = false;
 			}
 			
 			// didn't reload
@@ -74,7 +67,7 @@ public class m16_grenade_script : MonoBehaviour
 			else if(m16_grenade_reload.m16_Grenade_reloaded == true)
 			{
 				
-				bzs.PlayOneShot(Locked);
+				grs.PlayOneShot(Locked);
 			}
 		}
 		
@@ -87,10 +80,10 @@ public class m16_grenade_script : MonoBehaviour
 		
 		yield return new WaitForSeconds(0.1f);
 		
-		GameObject bz_go3 = GameObject.Find("m16_016_grenade(Clone)");
+		GameObject gr_go = GameObject.Find("m16_016_grenade(Clone)");
 		// The AudioSource is fetched again from whichever grenade clone Find returns now.
-		bzs = bz_go3.GetComponent<AudioSource>();
-		bzs.PlayOneShot(Grenade_In);
+		grs = gr_go.GetComponent<AudioSource>();
+		grs.PlayOneShot(Grenade_In);
 		
 		m16_grenade_loaded = true;
 		

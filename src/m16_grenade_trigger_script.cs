@@ -39,7 +39,7 @@ public class m16_grenade_trigger_script : MonoBehaviour
 		{
 
 			Transform MPDt = GameObject.Find("MasterParent_drag").transform;
-			Vector3 MPDp = MPDt.transform.position;
+			Vector3 MPDp = MPDt.position;
 
 			Vector3 v1 = new Vector3(3f+MPDp.x, -2.85f+MPDp.y, 0);
 			GameObject go1 = Instantiate(m16_016_grenade, v1, Quaternion.identity) as GameObject;
@@ -53,7 +53,7 @@ public class m16_grenade_trigger_script : MonoBehaviour
 
 
 			Transform MPDt = GameObject.Find("MasterParent_drag").transform;
-			Vector3 MPDp = MPDt.transform.position;
+			Vector3 MPDp = MPDt.position;
 
 			Vector3 v1 = new Vector3(1.67f+MPDp.x, -1.58f+MPDp.y, 0);
 			GameObject go1 = Instantiate(m16_016_grenade, v1, Quaternion.identity) as GameObject;
@@ -71,14 +71,11 @@ public class m16_grenade_trigger_script : MonoBehaviour
 	{
 		
 		GameObject m16_trigger_go = GameObject.Find("m16_016_grenade_trigger");
-		Animation m16_trigger_bz_an = m16_trigger_go.GetComponent<Animation>();
-		
-		// local
-		GameObject m16_go = GameObject.Find("m16_016_grenade_trigger");
-		AudioSource m16s = m16_go.GetComponent<AudioSource>();
+		Animation m16_trigger_an = m16_trigger_go.GetComponent<Animation>();
+		AudioSource m16s = m16_trigger_go.GetComponent<AudioSource>();
 		
 		
-		m16_trigger_bz_an.Play("m16_grenade_trigger_pull_up");
+		m16_trigger_an.Play("m16_grenade_trigger_pull_up");
 		
 		if(m16_grenade_trigger == false && rel_ok == false )
 		{
@@ -95,15 +92,15 @@ public class m16_grenade_trigger_script : MonoBehaviour
 					// play launch sound
 					m16s.PlayOneShot(Grenade_Launch);
 					
-					m16_trigger_bz_an.Play("m16_grenade_trigger_pull_up");
+					m16_trigger_an.Play("m16_grenade_trigger_pull_up");
 					
 					
 					P++;
 					GameObject go_1 = GameObject.Find("m16_016_grenade(Clone)");
-					SpriteRenderer go_1_an = go_1.GetComponent<SpriteRenderer>();
+					SpriteRenderer go_1_sr = go_1.GetComponent<SpriteRenderer>();
 					// Only the sprite is hidden; the object stays active, so Find still returns it
 					// for Shell_Out.
-					go_1_an.enabled = false;
+					go_1_sr.enabled = false;
 					
 					// condition - Attention!
 					m16_grenade_trigger = true;
@@ -125,8 +122,8 @@ public class m16_grenade_trigger_script : MonoBehaviour
 					
 					// prikaz granata
 					GameObject m16_1_go = GameObject.Find("m16_016_grenade_shell");
-					SpriteRenderer m16_1_an = m16_1_go.GetComponent<SpriteRenderer>();
-					m16_1_an.enabled = false;
+					SpriteRenderer m16_1_sr = m16_1_go.GetComponent<SpriteRenderer>();
+					m16_1_sr.enabled = false;
 					
 					StartCoroutine (Wait());
 					return;
@@ -166,8 +163,8 @@ public class m16_grenade_trigger_script : MonoBehaviour
 		
 		// prikaz zrna nakon eksplozije
 		GameObject m16_1_go1 = GameObject.Find("m16_016_grenade_shell");
-		SpriteRenderer m16_1_an1 = m16_1_go1.GetComponent<SpriteRenderer>();
-		m16_1_an1.enabled = true;
+		SpriteRenderer m16_1_sr1 = m16_1_go1.GetComponent<SpriteRenderer>();
+		m16_1_sr1.enabled = true;
 		
 		
 		// local
@@ -182,14 +179,14 @@ public class m16_grenade_trigger_script : MonoBehaviour
 	{
 		
 		GameObject m16_trigger_go = GameObject.Find("m16_016_grenade_trigger");
-		Animation m16_trigger_bz_an = m16_trigger_go.GetComponent<Animation>();
-		m16_trigger_bz_an.Play("m16_grenade_trigger_pull_off");
+		Animation m16_trigger_an = m16_trigger_go.GetComponent<Animation>();
+		m16_trigger_an.Play("m16_grenade_trigger_pull_off");
 		
 		// Releasing after a shot sets rel_ok, unlocking the forward reload step and resetting the
 		// trigger.
 		if(m16_grenade_trigger == true && rel_ok == false && m16_grenade_reload.m16_Grenade_reloaded == true)
 		{
-			m16_trigger_bz_an.Play("m16_grenade_trigger_pull_off");
+			m16_trigger_an.Play("m16_grenade_trigger_pull_off");
 			rel_ok = true;
 			m16_grenade_trigger = false;
 			
