@@ -37,7 +37,7 @@ public class bazuka_bullets : MonoBehaviour {
 
 		GameObject textBullets = GameObject.Find ("txt_bullets_num");
 
-		Text t = textBullets.GetComponent<UnityEngine.UI.Text>();		
+		Text t = textBullets.GetComponent<Text>();		
 
 		t.text = Bullets_BZ.ToString();
 

@@ -31,7 +31,7 @@ public class m16_bullets : MonoBehaviour {
 		
 		GameObject textBullets = GameObject.Find ("txt_bullets_num");
 		
-		Text t = textBullets.GetComponent<UnityEngine.UI.Text>();		
+		Text t = textBullets.GetComponent<Text>();		
 		
 		// Shown as "current/max", e.g. "12/30".
 		t.text = Bullets_M16.ToString() + "/" + max_bullets.ToString();
@@ -59,9 +59,9 @@ public class m16_bullets : MonoBehaviour {
 	public void set_bulets_m(int i){
 		Bullets_M16 = i;
 
-		// Only a refill to exactly 30 re-arms the reload; any other value leaves the flag as it
-		// is.
-		if (Bullets_M16==30)
+		// Only a refill to exactly max_bullets re-arms the reload; any other value leaves the flag
+		// as it is.
+		if (Bullets_M16==max_bullets)
 		{
 			m16_reload_script.m16_OnceReloaded = false;
 		}

@@ -29,8 +29,7 @@ public class m16_clip_script : MonoBehaviour
 
 
 		
-		GameObject m16 = GameObject.Find("m16_016_clip_empty");
-		AudioSource m16s = m16.GetComponent<AudioSource>();
+		AudioSource m16s = m16_i.GetComponent<AudioSource>();
 		
 		
 		if(m16_clip == false)
@@ -41,12 +40,12 @@ public class m16_clip_script : MonoBehaviour
 			StartCoroutine ("Shake"); 
 			
 			GameObject c1 = GameObject.Find("m16_gui_bullets");
-			m16_bullets c1s = (m16_bullets)c1.GetComponent(typeof(m16_bullets));
+			m16_bullets c1s = c1.GetComponent<m16_bullets>();
 			
 			// Inserting a clip shows 30 rounds, or 31 when one round was left over.
 			if(m16_bullets.Bullets_M16 == 0 )
 			{
-				c1s.set_bulets_m(30);
+				c1s.set_bulets_m(m16_bullets.max_bullets);
 			}
 			if(m16_bullets.Bullets_M16 == 1 )
 			{
@@ -69,8 +68,8 @@ public class m16_clip_script : MonoBehaviour
 			// and the count reset.
 			if(m16_trigger.P >= 120)
 			{
-				Transform _inittt = GameObject.Find("_init").transform;
-				_inittt.SendMessage("ZoviReklamu");
+				Transform init = GameObject.Find("_init").transform;
+				init.SendMessage("ZoviReklamu");
 
 				m16_trigger.P = 0;
 			}
@@ -80,7 +79,7 @@ public class m16_clip_script : MonoBehaviour
 			
 			
 			GameObject c2 = GameObject.Find("m16_gui_bullets");
-			m16_bullets c2s = (m16_bullets)c2.GetComponent(typeof(m16_bullets));            
+			m16_bullets c2s = c2.GetComponent<m16_bullets>();            
 			
 			// Removing the clip empties the counter, leaving 1 if m16_OnceReloaded is set.
 			c2s.set_bulets_m(0);

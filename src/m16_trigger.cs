@@ -19,7 +19,7 @@ public class m16_trigger : MonoBehaviour {
 		{
 			P++;
 			GameObject c1 = GameObject.Find("m16_gui_bullets");
-			m16_bullets c1s = (m16_bullets)c1.GetComponent(typeof(m16_bullets));
+			m16_bullets c1s = c1.GetComponent<m16_bullets>();
 			c1s.dec_bulets_m();
 		}
 	}

@@ -75,8 +75,6 @@ namespace UnityEngine
 			return default;
 		}
 
-		public Component GetComponent (Type type) => components.Find (type.IsInstanceOfType);
-
 		public void SendMessage (string methodName)
 		{
 			if (!Engine.Send (this, methodName))
