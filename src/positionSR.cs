@@ -108,14 +108,12 @@ public class positionSR : MonoBehaviour {
 	
 	IEnumerator firespritewait ()
 	{
-		Vector3 temp1 = new Vector3 (0f, 0.1f, 0f);
 		// Recoil lifts the hand by 0.1 for 0.01 s, then moves it back by the same amount.
-		handObj.transform.position = handObj.transform.position + temp1;
+		handObj.transform.position = handObj.transform.position + new Vector3 (0f, 0.1f, 0f);
 		fireSprite.GetComponent<SpriteRenderer> ().enabled = true;
 		yield return new WaitForSeconds (0.01f);
 		fireSprite.GetComponent<SpriteRenderer> ().enabled = false;
-		Vector3 temp2 = new Vector3 (0f, -0.1f, 0f);
-		handObj.transform.position = handObj.transform.position + temp2;
+		handObj.transform.position = handObj.transform.position + new Vector3 (0f, -0.1f, 0f);
 	}
 	IEnumerator animeplus ()
 	{

@@ -22,8 +22,8 @@ public class startScene : MonoBehaviour {
 		animestart = startObj.GetComponent<Animator> ();
 		animestart.Play ("iddle");
 		thegame.loaded = true;
-		PlayText.gameObject.GetComponent<MeshRenderer> ().sortingLayerName = "1000";
-		PlayText.gameObject.GetComponent<MeshRenderer> ().enabled = true;
+		PlayText.GetComponent<MeshRenderer> ().sortingLayerName = "1000";
+		PlayText.GetComponent<MeshRenderer> ().enabled = true;
 
 	}
 	
@@ -37,7 +37,7 @@ public class startScene : MonoBehaviour {
 	{
 		thegame.loaded = false;
 		animestart.Play ("play");
-		PlayText.gameObject.GetComponent<MeshRenderer> ().enabled = true;
+		PlayText.GetComponent<MeshRenderer> ().enabled = true;
 		// After one second of the play animation, sets menu state 2 and restores the white
 		// background.
 		yield return new WaitForSeconds (1);
