@@ -10,7 +10,7 @@ public class p226_bullets : MonoBehaviour {
     public static int Bullets_P226 = 12;
     public static int max_bullets =12;
 
-    public static void inc_bulets_be(){
+    public static void inc_bulets_p226(){
         Bullets_P226++;
      }
 
